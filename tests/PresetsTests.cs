@@ -1,0 +1,14 @@
+using Xunit;
+
+namespace Tests
+{
+    public class PresetsTests
+    {
+        [Fact]
+        public void SendsTheCommandOfTheButtonPushed()
+        {
+            Assert.Equal(new[] { @"PRESETS OUTTX$ = s recall preset 3!\r", @"PRESETS OUTTX$ = s save preset 1!\r", @"PRESETS OUTTX$ = s clear preset 8!\r", @"PRESETS OUTTX$ = r preset 2!\r" },
+                new Rig().Drive("PRESETS RECALLPRESET[3] 1", "PRESETS SAVEPRESET[1] 1", "PRESETS CLEARPRESET[8] 1", "PRESETS INFOPRESET[2] 1"));
+        }
+    }
+}

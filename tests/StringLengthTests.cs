@@ -1,0 +1,14 @@
+using Xunit;
+
+namespace Tests
+{
+    public class StringLengthTests
+    {
+        [Fact]
+        public void HasDataOnlyFromLengthCharactersUp()
+        {
+            Assert.Equal(new[] { "STRINGLENGTH HASDATA = 1", "STRINGLENGTH HASDATA = 0", "STRINGLENGTH HASDATA = 0" },
+                new Rig().Drive("STRINGLENGTH SIN$ HELLO", "STRINGLENGTH SIN$ HI", "STRINGLENGTH SIN$ "));
+        }
+    }
+}

@@ -13,5 +13,12 @@ namespace Tests
             Assert.Equal(new[] { @"ROUTEASSEMBLE OUTTX$ = *255CI007O013!\r" }, rig.Drive("ROUTEASSEMBLE OUTDEST 13"));
             Assert.Empty(rig.Drive("ROUTEASSEMBLE TAKE 0", "ROUTEASSEMBLE INSRC 8", "ROUTEASSEMBLE OUTDEST 14"));
         }
+
+        [Fact]
+        public void PowersTheDisplaysFromCecStartToCecStop()
+        {
+            Assert.Equal(new[] { @"ROUTEASSEMBLE OUTTX$ = *255OCO001-008M01!\r", @"ROUTEASSEMBLE OUTTX$ = *255OCO001-008M00!\r" },
+                new Rig().Drive("ROUTEASSEMBLE CECPOWERON 1", "ROUTEASSEMBLE CECPOWEROFF 1"));
+        }
     }
 }

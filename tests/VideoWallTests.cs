@@ -21,5 +21,20 @@ namespace Tests
             Assert.Empty(rig.Drive(Commands));
             Assert.Equal(new[] { "VIDEOWALL CONFIGURED = 1" }, rig.Drive("VIDEOWALL CONFIGURE 1"));
         }
+
+        [Fact]
+        public void ShowsTheRepliesFeedback()
+        {
+            Rig rig = new Rig();
+            rig.Drive("VIDEOWALL CONFIGURE 1");
+            Assert.Equal(new[] { "VIDEOWALL OUTRTSRC[2] = 12" }, rig.Drive("VIDEOWALL INRX$ *999sC I012O006 !"));
+            Assert.Equal(new[] { "VIDEOWALL WALLMUTEONFB = 1", "VIDEOWALL WALLMUTEOFFFB = 0" }, rig.Drive("VIDEOWALL INRX$ *255sOVO005O006O007O008M02!"));
+            Assert.Equal(new[] { "VIDEOWALL CECPOWERONFB = 1", "VIDEOWALL CECPOWEROFFFB = 0" }, rig.Drive("VIDEOWALL INRX$ *255sOCO005O006O007O008M01!"));
+            Assert.Equal(new[] { "VIDEOWALL WALLCREATEONFB = 0", "VIDEOWALL WALLCREATEOFFFB = 1" }, rig.Drive("VIDEOWALL INRX$ *255sOWO005008M00!"));
+
+            Rig type2 = new Rig("VIDEOWALL.WALLTYPE=Type2");
+            type2.Drive("VIDEOWALL CONFIGURE 1");
+            Assert.Equal(new[] { "VIDEOWALL OUTRTSRC[3] = 12" }, type2.Drive("VIDEOWALL INRX$ *999sC I012O006 !"));
+        }
     }
 }

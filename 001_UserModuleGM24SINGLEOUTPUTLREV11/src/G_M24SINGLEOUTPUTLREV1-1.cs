@@ -243,8 +243,8 @@ object IMAGEMUTEON_OnPush_6 ( Object __EventInfo__ )
         SplusExecutionContext __context__ = SplusThreadStartCode( __SignalEventArg__);
         
         __context__.SourceCodeLine = 134;
-        // Video mute uses "OV" with "M02" for on and "M00" for off. Replies to these are not among
-        // the patterns the reply handler recognises, so they fall to the final branch.
+        // Video mute uses "OV" with "M02" for on and "M00" for off, the same codes the reply parser
+        // matches for image-mute feedback.
         OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT__DOLLAR__ + "M02!\r"  ) ; 
         
         
@@ -301,9 +301,10 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
         SplusExecutionContext __context__ = SplusThreadStartCode( __SignalEventArg__);
         
         __context__.SourceCodeLine = 151;
-        // Replies are classified by prefix. "*999sC" is the route list, "*255sOC" is a CEC reply
-        // and "*255sOS" is a scaler reply. The route list is accepted without checking which
-        // output it belongs to. The other two kinds must also contain this module's output token.
+        // Replies are classified by prefix. "*999sC" is the route list, "*255sOC" is a CEC reply,
+        // "*255sOS" is a scaler reply and "*255sOV" an image-mute reply. Only the route entries for
+        // this module's output are taken from the list. The other kinds must also contain this
+        // module's output token.
         if ( Functions.TestForTrue  ( ( Functions.Find( "*999sC" , INRX__DOLLAR__ ))  ) ) 
             {
             __context__.SourceCodeLine = 153;
@@ -350,10 +351,12 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                         // this gives 3.
                         O = (ushort) ( Functions.Atoi( Functions.Mid( DP, (int)( 6 ), (int)( 3 ) ) ) ) ; 
                         __context__.SourceCodeLine = 165;
-                        // The parsed input number is driven straight onto the route output, once
-                        // per accepted token. When several tokens qualify, the last one parsed is
-                        // what stays on OUTRT.
-                        OUTRT  .Value = (ushort) ( I ) ; 
+                        // The parsed input number is driven onto the route output only for a token
+                        // that names this module's output, the number in OUT$.
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( O == Functions.Atoi( OUT__DOLLAR__ ) ))  ) ) 
+                            {
+                            OUTRT  .Value = (ushort) ( I ) ; 
+                            }
                         }
                     
                     } 
@@ -598,7 +601,7 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                         if ( Functions.TestForTrue  ( ( Functions.Find( "H14!" , PR ))  ) ) 
                                                                             {
                                                                             __context__.SourceCodeLine = 268;
-                                                                            CURRENTSCALERCONFIG  .UpdateValue ( "1024x760p60"  ) ; 
+                                                                            CURRENTSCALERCONFIG  .UpdateValue ( "1024x768p60"  ) ; 
                                                                             }
                                                                         
                                                                         else 
@@ -613,7 +616,7 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                             else 
                                                                                 {
                                                                                 __context__.SourceCodeLine = 274;
-                                                                                if ( Functions.TestForTrue  ( ( Functions.Find( "H016!" , PR ))  ) ) 
+                                                                                if ( Functions.TestForTrue  ( ( Functions.Find( "H16!" , PR ))  ) ) 
                                                                                     {
                                                                                     __context__.SourceCodeLine = 276;
                                                                                     CURRENTSCALERCONFIG  .UpdateValue ( "1920x1200p60"  ) ; 
@@ -656,12 +659,44 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                     }
                 
                 else 
-                    { 
-                    // Any reply that matches none of the three patterns is dropped without
-                    // changing feedback. This includes CEC or scaler replies whose output token is
-                    // not found.
-                    __context__.SourceCodeLine = 283;
-                    Functions.ClearBuffer ( INRX__DOLLAR__ ) ; 
+                    {
+                    __context__.SourceCodeLine = 280;
+                    // Image-mute replies are filtered by the same output-token test. "M02!" is
+                    // mute on and "M00!" mute off.
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.Find( "*255sOV" , INRX__DOLLAR__ ) )  && Functions.TestForTrue ( Functions.Find( OUT__DOLLAR__ , INRX__DOLLAR__ ) ) )) ) ) 
+                        {
+                        __context__.SourceCodeLine = 281;
+                        PR  .UpdateValue ( INRX__DOLLAR__  ) ; 
+                        if ( Functions.TestForTrue  ( ( Functions.Find( "M02!" , PR ))  ) ) 
+                            {
+                            IMAGEMUTEONFB  .Value = (ushort) ( 1 ) ; 
+                            IMAGEMUTEOFFFB  .Value = (ushort) ( 0 ) ; 
+                            }
+                        
+                        else 
+                            {
+                            if ( Functions.TestForTrue  ( ( Functions.Find( "M00!" , PR ))  ) ) 
+                                {
+                                IMAGEMUTEONFB  .Value = (ushort) ( 0 ) ; 
+                                IMAGEMUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                                }
+                            
+                            }
+                        
+                        __context__.SourceCodeLine = 282;
+                        Functions.ClearBuffer ( PR ) ; 
+                        Functions.ClearBuffer ( DP ) ; 
+                        }
+                    
+                    else 
+                        { 
+                        // Any reply that matches none of the four patterns is dropped without
+                        // changing feedback. This includes CEC, scaler or mute replies whose output
+                        // token is not found.
+                        __context__.SourceCodeLine = 283;
+                        Functions.ClearBuffer ( INRX__DOLLAR__ ) ; 
+                        }
+                    
                     }
                 
                 }

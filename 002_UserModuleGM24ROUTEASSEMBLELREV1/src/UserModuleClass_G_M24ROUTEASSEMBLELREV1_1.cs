@@ -174,9 +174,9 @@ namespace UserModule_G_M24ROUTEASSEMBLELREV1_1
             
             
             __context__.SourceCodeLine = 120;
-            // CECLIST comes from CECSTOP in FunctionMain. With CECSTOP "8" this sends
-            // "*255OC-008M01!\r". Power off differs only by M00.
-            OUTTX__DOLLAR__  .UpdateValue ( "*255OC" + CECLIST + "M01!\r"  ) ; 
+            // CSTART and CECLIST come from CECSTART and CECSTOP in FunctionMain. With CECSTART "1"
+            // and CECSTOP "8" this sends "*255OCO001-008M01!\r". Power off differs only by M00.
+            OUTTX__DOLLAR__  .UpdateValue ( "*255OC" + CSTART + CECLIST + "M01!\r"  ) ; 
             
             
             }
@@ -197,7 +197,7 @@ object CECPOWEROFF_OnPush_3 ( Object __EventInfo__ )
         
         
         __context__.SourceCodeLine = 124;
-        OUTTX__DOLLAR__  .UpdateValue ( "*255OC" + CECLIST + "M00!\r"  ) ; 
+        OUTTX__DOLLAR__  .UpdateValue ( "*255OC" + CSTART + CECLIST + "M00!\r"  ) ; 
         
         
         }

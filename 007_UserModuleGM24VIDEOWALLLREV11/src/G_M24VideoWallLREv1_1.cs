@@ -180,9 +180,8 @@ namespace UserModule_G_M24VIDEOWALLLREV1_1
             while (false == ( Functions.TestForTrue  ( ( Functions.BoolToInt (M == TCOUNT))  ) )); 
             __context__.SourceCodeLine = 135;
             // Type2 reverses the position order. The ascending OT and OUT lists built above are
-            // swapped end for end, and OUTLIST is rebuilt from them. The order of OT does not
-            // matter to the reply parser, but the order of OUT does, since OUTSRC position M
-            // routes to OUT[M].
+            // swapped end for end, and OUTLIST is rebuilt from them. Both orders matter: OUTSRC
+            // position M routes to OUT[M], and the reply parser reports output OT[M] on OUTRTSRC[M].
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (WALLTYPE == "Type2"))  ) ) 
                 { 
                 __context__.SourceCodeLine = 137;
@@ -549,16 +548,15 @@ object INRX__DOLLAR___OnChange_9(Object __EventInfo__)
                     __context__.SourceCodeLine = 267;
                     ushort __FN_FOREND_VAL__1 = (ushort)TCOUNT;
                     ushort __FN_STEP_VAL__1 = (ushort)1;
-                    // OUTRTSRC is indexed by the absolute output number O, not by wall position.
-                    // It is set only when O is one of the wall outputs held in OT[1..TCOUNT], so
-                    // routes reported for other outputs are ignored.
+                    // OUTRTSRC is indexed by wall position, like OUTSRC: the position IO whose
+                    // output OT[IO] is O. Routes reported for other outputs are ignored.
                     for ( IO  = 1; (__FN_STEP_VAL__1 > 0) ? ((int)IO  <= __FN_FOREND_VAL__1) : ((int)IO  >= __FN_FOREND_VAL__1) ; IO  += (ushort)(__FN_STEP_VAL__1) ) 
                         { 
                         __context__.SourceCodeLine = 269;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (O == OT[ IO ]))  ) ) 
                             { 
                             __context__.SourceCodeLine = 271;
-                            OUTRTSRC[ O ]  .Value = (ushort) ( I ) ; 
+                            OUTRTSRC[ IO ]  .Value = (ushort) ( I ) ; 
                             } 
                         
                         __context__.SourceCodeLine = 267;

@@ -50,15 +50,15 @@ namespace Tests
             return Printed.Skip(before).ToArray();
         }
 
-        /// <summary>Waits up to five seconds for a line to be printed.</summary>
-        public bool WaitFor(string line)
+        /// <summary>Waits up to five seconds for a line to be printed as line number from or later.</summary>
+        public bool WaitFor(string line, int from = 0)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(5);
             lock (printed)
             {
-                while (!printed.Contains(line) && DateTime.UtcNow < end)
+                while (printed.IndexOf(line, from) < 0 && DateTime.UtcNow < end)
                     Monitor.Wait(printed, 100);
-                return printed.Contains(line);
+                return printed.IndexOf(line, from) >= 0;
             }
         }
 

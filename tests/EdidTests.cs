@@ -9,5 +9,25 @@ namespace Tests
         {
             Assert.Equal(new[] { @"EDID OUTTX$ = s edid in 3 from 2!\r" }, new Rig().Drive("EDID INLOCATION 3", "EDID EDIDNUM 2", "EDID SENDEDID 1"));
         }
+
+        [Fact]
+        public void ReadsAnInputsEdidOnRelease()
+        {
+            Rig rig = new Rig();
+            Assert.Empty(rig.Drive("EDID INLOCATION 3", "EDID GETEDID 1"));
+            Assert.Equal(new[] { @"EDID OUTTX$ = r edid in 3!\r" }, rig.Drive("EDID GETEDID 0"));
+        }
+
+        [Fact]
+        public void ShowsTheEdidOfEachReportedInput()
+        {
+            Assert.Equal(new[] { "EDID CURRENTINEDID[3] = 2", "EDID CURRENTINEDID[12] = xyz" }, new Rig().Drive(@"EDID INRX$ input 3 EDID:2\ninput 12 EDID:xyz\n"));
+        }
+
+        [Fact]
+        public void LeavesALineWithoutLineFeedUnread()
+        {
+            Assert.Equal(new[] { "EDID CURRENTINEDID[3] = 2" }, new Rig().Drive(@"EDID INRX$ input 3 EDID:2\ninput 12 EDID:xyz"));
+        }
     }
 }

@@ -10,5 +10,11 @@ namespace Tests
             Assert.Equal(new[] { "STRINGLENGTH HASDATA = 1", "STRINGLENGTH HASDATA = 0", "STRINGLENGTH HASDATA = 0" },
                 new Rig().Drive("STRINGLENGTH SIN$ HELLO", "STRINGLENGTH SIN$ HI", "STRINGLENGTH SIN$ "));
         }
+
+        [Fact]
+        public void HasDataForAnEmptyTextWithLengthZero()
+        {
+            Assert.Equal(new[] { "STRINGLENGTH HASDATA = 1" }, new Rig("STRINGLENGTH.LENGTH=0").Drive("STRINGLENGTH SIN$ "));
+        }
     }
 }

@@ -47,10 +47,11 @@ namespace Example
             foreach (string setting in overrides)
                 SetParameter(setting);
             StringInput toDevice = (StringInput)signals["TCP TODEVICE$"];
+            StringOutput fromDevice = (StringOutput)signals["TCP FROMDEVICE$"];
             foreach (string name in SwitcherModules)
             {
                 ((StringOutput)signals[name + " OUTTX$"]).Changed += toDevice.Set;
-                ((StringOutput)signals["TCP FROMDEVICE$"]).Changed += ((StringInput)signals[name + " INRX$"]).Set;
+                fromDevice.Changed += ((StringInput)signals[name + " INRX$"]).Set;
             }
             foreach (SplusObject module in modules)
             {

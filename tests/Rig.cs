@@ -26,6 +26,14 @@ namespace Tests
             SplusObject.WaitForIdle();
         }
 
+        /// <summary>A rig whose instance has had CONFIGURE pushed.</summary>
+        public static Rig Configured(string instance, params string[] overrides)
+        {
+            Rig rig = new Rig(overrides);
+            rig.Drive(instance + " CONFIGURE 1");
+            return rig;
+        }
+
         void Print(string line)
         {
             lock (printed)

@@ -21,7 +21,9 @@ namespace Tests
         [Fact]
         public void ShowsTheEdidOfEachReportedInput()
         {
-            Assert.Equal(new[] { "EDID CURRENTINEDID[3] = 2", "EDID CURRENTINEDID[12] = xyz" }, new Rig().Drive(@"EDID INRX$ input 3 EDID:2\ninput 12 EDID:xyz\n"));
+            Rig rig = new Rig();
+            Assert.Equal(new[] { "EDID CURRENTINEDID[3] = 2", "EDID CURRENTINEDID[12] = xyz" }, rig.Drive(@"EDID INRX$ input 3 EDID:2\ninput 12 EDID:xyz\n"));
+            Assert.Equal(new[] { "EDID CURRENTINEDID[4] = 5" }, rig.Drive(@"EDID INRX$ OK\ninput 25 EDID:1\ninput 4 EDID:5\n"));
         }
 
         [Fact]

@@ -14,7 +14,9 @@ namespace Tests
         [Fact]
         public void ShowsTheSourceOfEachReportedOutput()
         {
-            Assert.Equal(new[] { "PRESETS CURRENTSRCOUT[5] = 3", "PRESETS CURRENTSRCOUT[6] = 4" }, new Rig().Drive(@"PRESETS INRX$ input 3 -> output 5\ninput 4 -> output 6\n"));
+            Rig rig = new Rig();
+            Assert.Equal(new[] { "PRESETS CURRENTSRCOUT[5] = 3", "PRESETS CURRENTSRCOUT[6] = 4" }, rig.Drive(@"PRESETS INRX$ input 3 -> output 5\ninput 4 -> output 6\n"));
+            Assert.Equal(new[] { "PRESETS CURRENTSRCOUT[7] = 3" }, rig.Drive(@"PRESETS INRX$ input 1 -> output 121\nOK\ninput 3 -> output 7\n"));
         }
 
         [Fact]

@@ -46,6 +46,7 @@ namespace Tests
             Rig rig = new Rig();
             Assert.Equal(new[] { "ROUTEASSEMBLE OUTRT[12] = 7", "ROUTEASSEMBLE OUTRT[4] = 3" }, rig.Drive("ROUTEASSEMBLE INRX$ *999sC I007O012 I003O004 !"));
             Assert.Empty(rig.Drive("ROUTEASSEMBLE INRX$ *999sC I007O012 I003O004 "));
+            Assert.Equal(new[] { "ROUTEASSEMBLE OUTRT[3] = 2" }, rig.Drive("ROUTEASSEMBLE INRX$ *999sC I001O121 I002O003 !"));
         }
 
         [Fact]

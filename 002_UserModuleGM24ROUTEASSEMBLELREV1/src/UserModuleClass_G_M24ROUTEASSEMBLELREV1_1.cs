@@ -306,8 +306,9 @@ object INRX__DOLLAR___OnChange_6 ( Object __EventInfo__ )
                         O = (ushort) ( Functions.Atoi( Functions.Mid( DP , (int)( 6 ) , (int)( 3 ) ) ) ) ; 
                         __context__.SourceCodeLine = 153;
                         // OUTRT is 1-based with 120 slots, so the feedback lands on output O with
-                        // the value of input I.
-                        OUTRT [ O]  .Value = (ushort) ( I ) ; 
+                        // the value of input I; a token naming an output outside 1 to 120 is skipped.
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (O >= 1) && (O <= 120) ))  ) ) 
+                            OUTRT [ O]  .Value = (ushort) ( I ) ; 
                         } 
                     
                     __context__.SourceCodeLine = 145;

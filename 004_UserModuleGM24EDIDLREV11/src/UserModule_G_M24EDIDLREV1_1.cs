@@ -206,8 +206,11 @@ private object INRX__DOLLAR___OnChange_5 ( Object __EventInfo__ )
                 L = (ushort) ( Functions.Length( PR ) ) ; 
                 __context__.SourceCodeLine = 104;
                 // Left by L - 1 strips the final newline, so "xyz\n" (L = 4) becomes "xyz". The
-                // outputs are indexed 1 to 24, matching the input number parsed above.
-                CURRENTINEDID [ I]  .UpdateValue ( Functions.Left ( PR ,  (int) ( (L - 1) ) )  ) ; 
+                // outputs are indexed 1 to 24, matching the input number parsed above; a line whose
+                // number falls outside that range (a line that is not an EDID reply gives 0) is
+                // skipped.
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (I >= 1) && (I <= 24) ))  ) ) 
+                    CURRENTINEDID [ I]  .UpdateValue ( Functions.Left ( PR ,  (int) ( (L - 1) ) )  ) ; 
                 __context__.SourceCodeLine = 105;
                 // The loop runs until every complete line has been taken out of the buffer.
                 D = (ushort) ( Functions.Length( INRX__DOLLAR__ ) ) ; 

@@ -155,9 +155,11 @@ object INRX__DOLLAR___OnChange_4 ( Object __EventInfo__ )
                 // "input 3 -> output 5\n" leaves PR as "5\n" here, so L is 2 and O becomes 5.
                 O = (ushort) ( Functions.Atoi( Functions.Left( PR , (int)( (L - 1) ) ) ) ) ; 
                 __context__.SourceCodeLine = 105;
-                // Outputs are indexed 1 to 120, so O must fall in that range. Example: the line
-                // above stores 3 as the source of output 5.
-                CURRENTSRCOUT[ O ] . Value = (ushort) ( I ) ; 
+                // Outputs are indexed 1 to 120, so a line whose O falls outside that range (a line
+                // that is not a route gives 0) is skipped. Example: the line above stores 3 as the
+                // source of output 5.
+                if ( Functions.TestForTrue( Functions.BoolToInt ( (O >= 1) && (O <= 120) ) ) )
+                    CURRENTSRCOUT[ O ] . Value = (ushort) ( I ) ; 
                 __context__.SourceCodeLine = 106;
                 // The loop repeats until the input buffer length is 0.
                 D = (ushort) ( Functions.Length( INRX__DOLLAR__ ) ) ; 

@@ -50,10 +50,10 @@ namespace UserModule_G_M24ROUTEASSEMBLELREV1_1
             object INSRC_OnChange_0 ( Object __EventInfo__ )
             
                 { 
-                SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
+                SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
                 try
                 {
-                    SplusExecutionContext __context__ = SplusThreadStartCode( __eventInfo__ );
+                    SplusExecutionContext __context__ = SplusThreadStartCode( __SignalEventArg__ );
                     
                     
                     __context__.SourceCodeLine = 77;
@@ -102,7 +102,7 @@ namespace UserModule_G_M24ROUTEASSEMBLELREV1_1
                     }
                     
                 catch (Exception e) { ObjectCatchHandler(e); }
-                finally { ObjectFinallyHandler( __eventInfo__ ); }
+                finally { ObjectFinallyHandler( __SignalEventArg__ ); }
                 return this;
                 
             }
@@ -110,10 +110,10 @@ namespace UserModule_G_M24ROUTEASSEMBLELREV1_1
         object OUTDEST_OnChange_1 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {
-                SplusExecutionContext __context__ = SplusThreadStartCode( __eventInfo__ );
+                SplusExecutionContext __context__ = SplusThreadStartCode( __SignalEventArg__ );
                 
                 
                 __context__.SourceCodeLine = 98;
@@ -159,7 +159,7 @@ namespace UserModule_G_M24ROUTEASSEMBLELREV1_1
                 }
                 
             catch (Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler( __eventInfo__ ); }
+            finally { ObjectFinallyHandler( __SignalEventArg__ ); }
             return this;
             
         }
@@ -167,10 +167,10 @@ namespace UserModule_G_M24ROUTEASSEMBLELREV1_1
     object CECPOWERON_OnPush_2 ( Object __EventInfo__ )
     
         { 
-        SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
+        SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
         try
         {
-            SplusExecutionContext __context__ = SplusThreadStartCode( __eventInfo__ );
+            SplusExecutionContext __context__ = SplusThreadStartCode( __SignalEventArg__ );
             
             
             __context__.SourceCodeLine = 120;
@@ -182,7 +182,7 @@ namespace UserModule_G_M24ROUTEASSEMBLELREV1_1
             }
             
         catch (Exception e) { ObjectCatchHandler(e); }
-        finally { ObjectFinallyHandler( __eventInfo__ ); }
+        finally { ObjectFinallyHandler( __SignalEventArg__ ); }
         return this;
         
     }
@@ -190,10 +190,10 @@ namespace UserModule_G_M24ROUTEASSEMBLELREV1_1
 object CECPOWEROFF_OnPush_3 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode( __eventInfo__ );
+        SplusExecutionContext __context__ = SplusThreadStartCode( __SignalEventArg__ );
         
         
         __context__.SourceCodeLine = 124;
@@ -203,7 +203,7 @@ object CECPOWEROFF_OnPush_3 ( Object __EventInfo__ )
         }
         
     catch (Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __eventInfo__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -211,10 +211,10 @@ object CECPOWEROFF_OnPush_3 ( Object __EventInfo__ )
 object TAKE_OnPush_4 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode( __eventInfo__ );
+        SplusExecutionContext __context__ = SplusThreadStartCode( __SignalEventArg__ );
         
         
         __context__.SourceCodeLine = 129;
@@ -230,7 +230,7 @@ object TAKE_OnPush_4 ( Object __EventInfo__ )
         }
         
     catch (Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __eventInfo__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -238,10 +238,10 @@ object TAKE_OnPush_4 ( Object __EventInfo__ )
 object TAKE_OnRelease_5 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode( __eventInfo__ );
+        SplusExecutionContext __context__ = SplusThreadStartCode( __SignalEventArg__ );
         
         
         __context__.SourceCodeLine = 134;
@@ -252,7 +252,7 @@ object TAKE_OnRelease_5 ( Object __EventInfo__ )
         }
         
     catch (Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __eventInfo__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }
@@ -260,10 +260,10 @@ object TAKE_OnRelease_5 ( Object __EventInfo__ )
 object INRX__DOLLAR___OnChange_6 ( Object __EventInfo__ )
 
     { 
-    SignalEventArgs __eventInfo__ = (SignalEventArgs)__EventInfo__;
+    SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
-        SplusExecutionContext __context__ = SplusThreadStartCode( __eventInfo__ );
+        SplusExecutionContext __context__ = SplusThreadStartCode( __SignalEventArg__ );
         
         
         __context__.SourceCodeLine = 139;
@@ -335,7 +335,7 @@ object INRX__DOLLAR___OnChange_6 ( Object __EventInfo__ )
         }
         
     catch (Exception e) { ObjectCatchHandler(e); }
-    finally { ObjectFinallyHandler( __eventInfo__ ); }
+    finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     
 }

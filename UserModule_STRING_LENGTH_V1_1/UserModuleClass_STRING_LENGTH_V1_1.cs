@@ -20,13 +20,13 @@ namespace UserModule_STRING_LENGTH_V1_1
         #endregion
         private object SIN__DOLLAR___OnChange_0(Object __EventInfo__)
         {
-            SignalEventArgs Args = (SignalEventArgs)__EventInfo__;
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
             try
             {           
                 #region Do
-                // The finally block calls ObjectFinallyHandler with the same Args, even when an
-                // exception is thrown.
-                SplusExecutionContext __context__ = SplusThreadStartCode(Args);
+                // The finally block calls ObjectFinallyHandler with the same __SignalEventArg__, even
+                // when an exception is thrown.
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                     
                 // SourceCodeLine records which SIMPL+ line is running, so errors point at that
                 // source line.
@@ -62,7 +62,7 @@ namespace UserModule_STRING_LENGTH_V1_1
                 
             }
             catch (Exception e) { ObjectCatchHandler(e); }
-            finally { ObjectFinallyHandler(Args); }
+            finally { ObjectFinallyHandler(__SignalEventArg__); }
             return this;
             
         }

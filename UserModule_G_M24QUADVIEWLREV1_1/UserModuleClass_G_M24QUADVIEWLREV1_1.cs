@@ -689,13 +689,10 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                             __context__.SourceCodeLine = 285;
                             O = (ushort) ( Functions.Atoi( Functions.Mid( DP , (int)( 6 ) , (int)( 3 ) ) ) ) ; 
                             __context__.SourceCodeLine = 286;
-                            ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
-                            ushort __FN_FOREND_VAL__1 = (ushort)TCOUNT; 
-                            int __FN_FORSTEP_VAL__1 = (int)1; 
                             // TCOUNT is 0 until INIT runs, so before configuration this loop body
                             // never runs and no WINDOWSRCIS value changes. With OT 9..12 and O =
                             // 10, only IO = 2 matches, and WINDOWSRCIS[2] becomes 5.
-                            for ( IO  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (IO  >= __FN_FORSTART_VAL__1) && (IO  <= __FN_FOREND_VAL__1) ) : ( (IO  <= __FN_FORSTART_VAL__1) && (IO  >= __FN_FOREND_VAL__1) ) ; IO  += (ushort)__FN_FORSTEP_VAL__1) 
+                            for ( IO = 1; IO <= TCOUNT; IO++ ) 
                                 { 
                                 __context__.SourceCodeLine = 288;
                                 // An output code outside the four quad outputs matches no OT entry

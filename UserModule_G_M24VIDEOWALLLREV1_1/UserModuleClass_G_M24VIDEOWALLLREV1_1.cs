@@ -221,10 +221,7 @@ namespace UserModule_G_M24VIDEOWALLLREV1_1
                     } 
                 while (false == ( Functions.TestForTrue  ( ( Functions.BoolToInt (LC == (TCOUNT / 2)))  ) )); 
                 __context__.SourceCodeLine = 156;
-                ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
-                ushort __FN_FOREND_VAL__1 = (ushort)TCOUNT; 
-                int __FN_FORSTEP_VAL__1 = (int)1; 
-                for ( M  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (M  >= __FN_FORSTART_VAL__1) && (M  <= __FN_FOREND_VAL__1) ) : ( (M  <= __FN_FORSTART_VAL__1) && (M  >= __FN_FOREND_VAL__1) ) ; M  += (ushort)__FN_FORSTEP_VAL__1) 
+                for ( M = 1; M <= TCOUNT; M++ ) 
                     { 
                     __context__.SourceCodeLine = 158;
                     // Rebuilds the list from position 1 upward, so the reversed example reads
@@ -546,11 +543,9 @@ object INRX__DOLLAR___OnChange_9(Object __EventInfo__)
                     __context__.SourceCodeLine = 266;
                     O = (ushort) ( Functions.Atoi( Functions.Mid( DP , (int)( 6 ) , (int)( 3 ) ) ) ) ; 
                     __context__.SourceCodeLine = 267;
-                    ushort __FN_FOREND_VAL__1 = (ushort)TCOUNT;
-                    ushort __FN_STEP_VAL__1 = (ushort)1;
                     // OUTRTSRC is indexed by wall position, like OUTSRC: the position IO whose
                     // output OT[IO] is O. Routes reported for other outputs are ignored.
-                    for ( IO  = 1; (__FN_STEP_VAL__1 > 0) ? ((int)IO  <= __FN_FOREND_VAL__1) : ((int)IO  >= __FN_FOREND_VAL__1) ; IO  += (ushort)(__FN_STEP_VAL__1) ) 
+                    for ( IO = 1; IO <= TCOUNT; IO++ ) 
                         { 
                         __context__.SourceCodeLine = 269;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (O == OT[ IO ]))  ) ) 

@@ -57,7 +57,7 @@ namespace UserModule_G_M24EDIDLREV1_1
                 
                 __context__.SourceCodeLine = 71;
                 // ItoA turns the analog value into decimal text, e.g. 12 becomes "12".
-                IN__DOLLAR__  .UpdateValue ( Functions.ItoA( (int)( INLOCATION  .UshortValue ) )  ) ; 
+                IN__DOLLAR__  .UpdateValue ( Functions.ItoA( INLOCATION  .UshortValue )  ) ; 
                 __context__.SourceCodeLine = 72;
                 // Both this handler and the EDIDNUM handler rebuild CMD, so CMD always reflects
                 // the latest input number and EDID number. With E at most 4 characters and the
@@ -210,7 +210,7 @@ private object INRX__DOLLAR___OnChange_5 ( Object __EventInfo__ )
                 // number falls outside that range (a line that is not an EDID reply gives 0) is
                 // skipped.
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (I >= 1) && (I <= 24) ))  ) ) 
-                    CURRENTINEDID [ I]  .UpdateValue ( Functions.Left ( PR ,  (int) ( (L - 1) ) )  ) ; 
+                    CURRENTINEDID [ I]  .UpdateValue ( Functions.Left ( PR , L - 1 )  ) ; 
                 __context__.SourceCodeLine = 105;
                 // The loop runs until every complete line has been taken out of the buffer.
                 D = (ushort) ( Functions.Length( INRX__DOLLAR__ ) ) ; 

@@ -46,7 +46,7 @@ namespace UserModule_G_M24PRESETSLREV1_1
                 L = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 74;
                 // Example: pressing the third recall button sends "s recall preset 3!\r".
-                OUTTX__DOLLAR__  .UpdateValue ( "s recall preset " + Functions.ItoA (  (int) ( L ) ) + "!\r"  ) ; 
+                OUTTX__DOLLAR__  .UpdateValue ( "s recall preset " + Functions.ItoA ( L ) + "!\r"  ) ; 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }
@@ -65,7 +65,7 @@ namespace UserModule_G_M24PRESETSLREV1_1
             __context__.SourceCodeLine = 78;
             L = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
             __context__.SourceCodeLine = 79;
-            OUTTX__DOLLAR__  .UpdateValue ( "s save preset " + Functions.ItoA (  (int) ( L ) ) + "!\r"  ) ; 
+            OUTTX__DOLLAR__  .UpdateValue ( "s save preset " + Functions.ItoA ( L ) + "!\r"  ) ; 
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
@@ -84,7 +84,7 @@ object CLEARPRESET_OnPush_2 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 83;
         L = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 84;
-        OUTTX__DOLLAR__  .UpdateValue ( "s clear preset " + Functions.ItoA (  (int) ( L ) ) + "!\r"  ) ; 
+        OUTTX__DOLLAR__  .UpdateValue ( "s clear preset " + Functions.ItoA ( L ) + "!\r"  ) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
@@ -104,7 +104,7 @@ object INFOPRESET_OnPush_3 ( Object __EventInfo__ )
         L = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
         __context__.SourceCodeLine = 89;
         // Query uses "r" rather than "s", e.g. "r preset 2!\r" for the second button.
-        OUTTX__DOLLAR__  .UpdateValue ( "r preset " + Functions.ItoA (  (int) ( L ) ) + "!\r"  ) ; 
+        OUTTX__DOLLAR__  .UpdateValue ( "r preset " + Functions.ItoA ( L ) + "!\r"  ) ; 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }
@@ -153,13 +153,13 @@ object INRX__DOLLAR___OnChange_4 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 104;
                 // Drops the last character (the line's trailing "\n") before conversion. Example:
                 // "input 3 -> output 5\n" leaves PR as "5\n" here, so L is 2 and O becomes 5.
-                O = (ushort) ( Functions.Atoi( Functions.Left( PR , (int)( (L - 1) ) ) ) ) ; 
+                O = (ushort) ( Functions.Atoi( Functions.Left( PR , L - 1 ) ) ) ; 
                 __context__.SourceCodeLine = 105;
                 // Outputs are indexed 1 to 120, so a line whose O falls outside that range (a line
                 // that is not a route gives 0) is skipped. Example: the line above stores 3 as the
                 // source of output 5.
                 if ( Functions.TestForTrue( Functions.BoolToInt ( (O >= 1) && (O <= 120) ) ) )
-                    CURRENTSRCOUT[ O ] . Value = (ushort) ( I ) ; 
+                    CURRENTSRCOUT[ O ] . Value = I ; 
                 __context__.SourceCodeLine = 106;
                 // The loop repeats until the input buffer length is 0.
                 D = (ushort) ( Functions.Length( INRX__DOLLAR__ ) ) ; 

@@ -147,31 +147,31 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                 __context__.SourceCodeLine = 426;
                 // Startup feedback: not configured, layout removed, quad and every window unmuted.
                 // CEC feedback is not set here and changes only when a CEC reply arrives.
-                CONFIGURED  .Value = (ushort) ( 0 ) ; 
+                CONFIGURED  .Value = 0 ; 
                 __context__.SourceCodeLine = 427;
-                QUADCREATEONFB  .Value = (ushort) ( 0 ) ; 
+                QUADCREATEONFB  .Value = 0 ; 
                 __context__.SourceCodeLine = 428;
-                QUADCREATEOFFFB  .Value = (ushort) ( 1 ) ; 
+                QUADCREATEOFFFB  .Value = 1 ; 
                 __context__.SourceCodeLine = 429;
-                QUADMUTEONFB  .Value = (ushort) ( 0 ) ; 
+                QUADMUTEONFB  .Value = 0 ; 
                 __context__.SourceCodeLine = 430;
-                QUADMUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                QUADMUTEOFFFB  .Value = 1 ; 
                 __context__.SourceCodeLine = 431;
-                W1MUTEONFB  .Value = (ushort) ( 0 ) ; 
+                W1MUTEONFB  .Value = 0 ; 
                 __context__.SourceCodeLine = 432;
-                W1MUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                W1MUTEOFFFB  .Value = 1 ; 
                 __context__.SourceCodeLine = 433;
-                W2MUTEONFB  .Value = (ushort) ( 0 ) ; 
+                W2MUTEONFB  .Value = 0 ; 
                 __context__.SourceCodeLine = 434;
-                W2MUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                W2MUTEOFFFB  .Value = 1 ; 
                 __context__.SourceCodeLine = 435;
-                W3MUTEONFB  .Value = (ushort) ( 0 ) ; 
+                W3MUTEONFB  .Value = 0 ; 
                 __context__.SourceCodeLine = 436;
-                W3MUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                W3MUTEOFFFB  .Value = 1 ; 
                 __context__.SourceCodeLine = 437;
-                W4MUTEONFB  .Value = (ushort) ( 0 ) ; 
+                W4MUTEONFB  .Value = 0 ; 
                 __context__.SourceCodeLine = 438;
-                W4MUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                W4MUTEOFFFB  .Value = 1 ; 
                 
                 
             }
@@ -321,7 +321,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     // Functions.Delay counts hundredths of a second, so this holds the release
                     // handler for 5 seconds before the fixed command below is sent. That command
                     // goes out only on release, after the remove sent on push.
-                    Functions.Delay (  (int) ( 500 ) ) ; 
+                    Functions.Delay ( 500 ) ; 
                     __context__.SourceCodeLine = 162;
                     OUTTX__DOLLAR__  .UpdateValue ( "s hdmi 0 stream1!\x0D"  ) ; 
                     } 
@@ -567,7 +567,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                             // Only one digit follows "L0", which holds for the 1-5 range tested
                             // above. Example: LAYER 3 gives "L03", and the create command is
                             // resent with it.
-                            QUADLAYER  .UpdateValue ( "L0" + Functions.ItoA (  (int) ( LAYER  .UshortValue ) ) + ""  ) ; 
+                            QUADLAYER  .UpdateValue ( "L0" + Functions.ItoA ( LAYER  .UshortValue ) + ""  ) ; 
                             __context__.SourceCodeLine = 246;
                             OUTTX__DOLLAR__  .UpdateValue ( "*255OQ" + OUT [ 1 ] + QUADRES + QUADLAYER + "!\x0D"  ) ; 
                             } 
@@ -602,7 +602,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     // 7 on window 2 with OT[2] = 10 sends "*255CI007O010!" and a carriage return.
                     // A source of 1000 or more matches no branch, so ROUTEQ stays the bare number
                     // and the sent text lacks "*255CI".
-                    ROUTEQ  .UpdateValue ( Functions.ItoA (  (int) ( WINDOWSRC[ M ] .UshortValue )  )  ) ; 
+                    ROUTEQ  .UpdateValue ( Functions.ItoA ( WINDOWSRC[ M ] .UshortValue )  ) ; 
                     __context__.SourceCodeLine = 256;
                     L = (ushort) ( Functions.Length( ROUTEQ ) ) ; 
                     __context__.SourceCodeLine = 257;
@@ -685,9 +685,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                             // pass whose piece holds no space.
                             RC = (ushort) ( Functions.Find( " " , DP ) ) ; 
                             __context__.SourceCodeLine = 284;
-                            I = (ushort) ( Functions.Atoi( Functions.Mid( DP , (int)( 2 ) , (int)( 3 ) ) ) ) ; 
+                            I = (ushort) ( Functions.Atoi( Functions.Mid( DP , 2 , 3 ) ) ) ; 
                             __context__.SourceCodeLine = 285;
-                            O = (ushort) ( Functions.Atoi( Functions.Mid( DP , (int)( 6 ) , (int)( 3 ) ) ) ) ; 
+                            O = (ushort) ( Functions.Atoi( Functions.Mid( DP , 6 , 3 ) ) ) ; 
                             __context__.SourceCodeLine = 286;
                             // TCOUNT is 0 until INIT runs, so before configuration this loop body
                             // never runs and no WINDOWSRCIS value changes. With OT 9..12 and O =
@@ -701,7 +701,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                     
                                     { 
                                     __context__.SourceCodeLine = 290;
-                                    WINDOWSRCIS [ IO]  .Value = (ushort) ( I ) ; 
+                                    WINDOWSRCIS [ IO]  .Value = I ; 
                                     } 
                                     
                                 __context__.SourceCodeLine = 286;
@@ -741,9 +741,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                 
                                 { 
                                 __context__.SourceCodeLine = 306;
-                                QUADMUTEONFB  .Value = (ushort) ( 0 ) ; 
+                                QUADMUTEONFB  .Value = 0 ; 
                                 __context__.SourceCodeLine = 307;
-                                QUADMUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                                QUADMUTEOFFFB  .Value = 1 ; 
                                 } 
                                 
                             else 
@@ -753,9 +753,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                     
                                     { 
                                     __context__.SourceCodeLine = 311;
-                                    QUADMUTEONFB  .Value = (ushort) ( 1 ) ; 
+                                    QUADMUTEONFB  .Value = 1 ; 
                                     __context__.SourceCodeLine = 312;
-                                    QUADMUTEOFFFB  .Value = (ushort) ( 0 ) ; 
+                                    QUADMUTEOFFFB  .Value = 0 ; 
                                     } 
                                     
                                 } 
@@ -779,9 +779,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                     
                                     { 
                                     __context__.SourceCodeLine = 322;
-                                    W1MUTEONFB  .Value = (ushort) ( 0 ) ; 
+                                    W1MUTEONFB  .Value = 0 ; 
                                     __context__.SourceCodeLine = 323;
-                                    W1MUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                                    W1MUTEOFFFB  .Value = 1 ; 
                                     } 
                                     
                                 else 
@@ -791,9 +791,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                         
                                         { 
                                         __context__.SourceCodeLine = 327;
-                                        W1MUTEONFB  .Value = (ushort) ( 1 ) ; 
+                                        W1MUTEONFB  .Value = 1 ; 
                                         __context__.SourceCodeLine = 328;
-                                        W1MUTEOFFFB  .Value = (ushort) ( 0 ) ; 
+                                        W1MUTEOFFFB  .Value = 0 ; 
                                         } 
                                         
                                     } 
@@ -817,9 +817,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                         
                                         { 
                                         __context__.SourceCodeLine = 338;
-                                        W2MUTEONFB  .Value = (ushort) ( 0 ) ; 
+                                        W2MUTEONFB  .Value = 0 ; 
                                         __context__.SourceCodeLine = 339;
-                                        W2MUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                                        W2MUTEOFFFB  .Value = 1 ; 
                                         } 
                                         
                                     else 
@@ -829,9 +829,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                             
                                             { 
                                             __context__.SourceCodeLine = 343;
-                                            W2MUTEONFB  .Value = (ushort) ( 1 ) ; 
+                                            W2MUTEONFB  .Value = 1 ; 
                                             __context__.SourceCodeLine = 344;
-                                            W2MUTEOFFFB  .Value = (ushort) ( 0 ) ; 
+                                            W2MUTEOFFFB  .Value = 0 ; 
                                             } 
                                             
                                         } 
@@ -855,9 +855,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                             
                                             { 
                                             __context__.SourceCodeLine = 354;
-                                            W3MUTEONFB  .Value = (ushort) ( 0 ) ; 
+                                            W3MUTEONFB  .Value = 0 ; 
                                             __context__.SourceCodeLine = 355;
-                                            W3MUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                                            W3MUTEOFFFB  .Value = 1 ; 
                                             } 
                                             
                                         else 
@@ -867,9 +867,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                                 
                                                 { 
                                                 __context__.SourceCodeLine = 359;
-                                                W3MUTEONFB  .Value = (ushort) ( 1 ) ; 
+                                                W3MUTEONFB  .Value = 1 ; 
                                                 __context__.SourceCodeLine = 360;
-                                                W3MUTEOFFFB  .Value = (ushort) ( 0 ) ; 
+                                                W3MUTEOFFFB  .Value = 0 ; 
                                                 } 
                                                 
                                             } 
@@ -893,9 +893,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                                 
                                                 { 
                                                 __context__.SourceCodeLine = 370;
-                                                W4MUTEONFB  .Value = (ushort) ( 0 ) ; 
+                                                W4MUTEONFB  .Value = 0 ; 
                                                 __context__.SourceCodeLine = 371;
-                                                W4MUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                                                W4MUTEOFFFB  .Value = 1 ; 
                                                 } 
                                                 
                                             else 
@@ -905,9 +905,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                                     
                                                     { 
                                                     __context__.SourceCodeLine = 375;
-                                                    W4MUTEONFB  .Value = (ushort) ( 1 ) ; 
+                                                    W4MUTEONFB  .Value = 1 ; 
                                                     __context__.SourceCodeLine = 376;
-                                                    W4MUTEOFFFB  .Value = (ushort) ( 0 ) ; 
+                                                    W4MUTEOFFFB  .Value = 0 ; 
                                                     } 
                                                     
                                                 } 
@@ -946,16 +946,16 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                 
                                 { 
                                 __context__.SourceCodeLine = 387;
-                                QUADCREATEONFB  .Value = (ushort) ( 1 ) ; 
+                                QUADCREATEONFB  .Value = 1 ; 
                                 __context__.SourceCodeLine = 388;
-                                QUADCREATEOFFFB  .Value = (ushort) ( 0 ) ; 
+                                QUADCREATEOFFFB  .Value = 0 ; 
                                 __context__.SourceCodeLine = 389;
                                 // LAYERIS is read from characters 16-17 of the reply. If the reply
                                 // reads "*255sOQ" + OUT[1] + QUADRES + QUADLAYER, those positions
                                 // fall on the layer digits only when OUT[1] is four characters and
                                 // QUADRES is three: 7 + 4 + 3 = 14, then "L" at 15. A two-digit
                                 // field such as "03" gives 3.
-                                LAYERIS  .Value = (ushort) ( Functions.Atoi( Functions.Mid( PR , (int)( 16 ) , (int)( 2 ) ) ) ) ; 
+                                LAYERIS  .Value = (ushort) ( Functions.Atoi( Functions.Mid( PR , 16 , 2 ) ) ) ; 
                                 } 
                                 
                             else 
@@ -968,9 +968,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                     
                                     { 
                                     __context__.SourceCodeLine = 393;
-                                    QUADCREATEONFB  .Value = (ushort) ( 0 ) ; 
+                                    QUADCREATEONFB  .Value = 0 ; 
                                     __context__.SourceCodeLine = 394;
-                                    QUADCREATEOFFFB  .Value = (ushort) ( 1 ) ; 
+                                    QUADCREATEOFFFB  .Value = 1 ; 
                                     } 
                                     
                                 } 
@@ -997,9 +997,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                     
                                     { 
                                     __context__.SourceCodeLine = 404;
-                                    CECPOWERONFB  .Value = (ushort) ( 1 ) ; 
+                                    CECPOWERONFB  .Value = 1 ; 
                                     __context__.SourceCodeLine = 405;
-                                    CECPOWEROFFFB  .Value = (ushort) ( 0 ) ; 
+                                    CECPOWEROFFFB  .Value = 0 ; 
                                     } 
                                     
                                 else 
@@ -1009,9 +1009,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                                         
                                         { 
                                         __context__.SourceCodeLine = 409;
-                                        CECPOWERONFB  .Value = (ushort) ( 0 ) ; 
+                                        CECPOWERONFB  .Value = 0 ; 
                                         __context__.SourceCodeLine = 410;
-                                        CECPOWEROFFFB  .Value = (ushort) ( 1 ) ; 
+                                        CECPOWEROFFFB  .Value = 1 ; 
                                         } 
                                         
                                     } 
@@ -1063,9 +1063,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
             __context__.SourceCodeLine = 84;
             OUTLIST  .UpdateValue ( OUT [ 1 ] + ""  ) ; 
             __context__.SourceCodeLine = 85;
-            TCOUNT = (ushort) ( 4 ) ; 
+            TCOUNT = 4 ; 
             __context__.SourceCodeLine = 86;
-            M = (ushort) ( 1 ) ; 
+            M = 1 ; 
             __context__.SourceCodeLine = 87;
             // M starts at 1 and is raised before use, so the passes run for M = 2, 3, 4 and stop
             // when M reaches TCOUNT. Index 0 of OT and OUT is never used.
@@ -1078,7 +1078,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                 // 2 = 11.
                 OT [ M]  = (ushort) ( (OT[ 1 ] + (M - 1)) ) ; 
                 __context__.SourceCodeLine = 91;
-                HOLD  .UpdateValue ( Functions.ItoA (  (int) ( OT[ M ] ) )  ) ; 
+                HOLD  .UpdateValue ( Functions.ItoA ( OT[ M ] )  ) ; 
                 __context__.SourceCodeLine = 92;
                 L = (ushort) ( Functions.Length( HOLD ) ) ; 
                 __context__.SourceCodeLine = 93;
@@ -1124,14 +1124,14 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
             __context__.SourceCodeLine = 108;
             // Right(...,3) drops the leading "O" of each code. "O009" and "O012" give "009-012",
             // the range that the CEC and quad-mute commands address.
-            QUADSPAN  .UpdateValue ( Functions.Right ( OUT [ 1 ] ,  (int) ( 3 ) )  + "-" + Functions.Right ( OUT [ 4 ] ,  (int) ( 3 ) )  + ""  ) ; 
+            QUADSPAN  .UpdateValue ( Functions.Right ( OUT [ 1 ] , 3 )  + "-" + Functions.Right ( OUT [ 4 ] , 3 )  + ""  ) ; 
             __context__.SourceCodeLine = 109;
             // Example: OUT[1] "O009" gives "*255OQO009M00!" followed by a carriage return.
             QUADOFFDATA  .UpdateValue ( "*255OQ" + OUT [ 1 ] + "M00!\x0D"  ) ; 
             __context__.SourceCodeLine = 110;
             // CONFIGURED is raised last, so a command input that fires while INIT is still running
             // sees 0 and sends nothing built from half-filled strings.
-            CONFIGURED  .Value = (ushort) ( 1 ) ; 
+            CONFIGURED  .Value = 1 ; 
             
             }
             

@@ -60,7 +60,7 @@ namespace UserModule_G_M24ROUTEASSEMBLELREV1_1
                     // ItoA writes the number without leading zeros. The length check below pads it
                     // to three digits, so 7 becomes "*255CI007", 42 becomes "*255CI042" and 123
                     // stays "*255CI123".
-                    IN__DOLLAR__  .UpdateValue ( Functions.ItoA (  (int) ( INSRC  .UshortValue ) )  ) ; 
+                    IN__DOLLAR__  .UpdateValue ( Functions.ItoA ( INSRC  .UshortValue )  ) ; 
                     __context__.SourceCodeLine = 78;
                     L1 = (ushort) ( Functions.Length( IN__DOLLAR__ ) ) ; 
                     __context__.SourceCodeLine = 79;
@@ -117,7 +117,7 @@ namespace UserModule_G_M24ROUTEASSEMBLELREV1_1
                 
                 
                 __context__.SourceCodeLine = 98;
-                OUT__DOLLAR__  .UpdateValue ( Functions.ItoA (  (int) ( OUTDEST  .UshortValue ) )  ) ; 
+                OUT__DOLLAR__  .UpdateValue ( Functions.ItoA ( OUTDEST  .UshortValue )  ) ; 
                 __context__.SourceCodeLine = 99;
                 L2 = (ushort) ( Functions.Length( OUT__DOLLAR__ ) ) ; 
                 __context__.SourceCodeLine = 100;
@@ -220,7 +220,7 @@ object TAKE_OnPush_4 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 129;
         // T stays 1 until release, so source and destination changes made during the press go out
         // straight away.
-        T = (ushort) ( 1 ) ; 
+        T = 1 ; 
         __context__.SourceCodeLine = 130;
         // If either number has not been set since startup, its part is empty and the command is
         // sent with that part missing.
@@ -246,7 +246,7 @@ object TAKE_OnRelease_5 ( Object __EventInfo__ )
         
         __context__.SourceCodeLine = 134;
         // After release, changes only update IN$ and OUT$ until the next press.
-        T = (ushort) ( 0 ) ; 
+        T = 0 ; 
         
         
         }
@@ -301,14 +301,14 @@ object INRX__DOLLAR___OnChange_6 ( Object __EventInfo__ )
                         __context__.SourceCodeLine = 151;
                         // Characters 2-4 of the token are the input and characters 6-8 are the
                         // output. For example, a token "x012y034" gives I = 12 and O = 34.
-                        I = (ushort) ( Functions.Atoi( Functions.Mid( DP , (int)( 2 ) , (int)( 3 ) ) ) ) ; 
+                        I = (ushort) ( Functions.Atoi( Functions.Mid( DP , 2 , 3 ) ) ) ; 
                         __context__.SourceCodeLine = 152;
-                        O = (ushort) ( Functions.Atoi( Functions.Mid( DP , (int)( 6 ) , (int)( 3 ) ) ) ) ; 
+                        O = (ushort) ( Functions.Atoi( Functions.Mid( DP , 6 , 3 ) ) ) ; 
                         __context__.SourceCodeLine = 153;
                         // OUTRT is 1-based with 120 slots, so the feedback lands on output O with
                         // the value of input I; a token naming an output outside 1 to 120 is skipped.
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (O >= 1) && (O <= 120) ))  ) ) 
-                            OUTRT [ O]  .Value = (ushort) ( I ) ; 
+                            OUTRT [ O]  .Value = I ; 
                         } 
                     
                     __context__.SourceCodeLine = 145;
@@ -351,7 +351,7 @@ public override object FunctionMain (  object __obj__ )
         // CECSTOP are not valid before that.
         WaitForInitializationComplete ( ) ; 
         __context__.SourceCodeLine = 173;
-        T = (ushort) ( 0 ) ; 
+        T = 0 ; 
         __context__.SourceCodeLine = 174;
         // L1 is used here only as a scratch length. The source handler overwrites it on its next
         // run.

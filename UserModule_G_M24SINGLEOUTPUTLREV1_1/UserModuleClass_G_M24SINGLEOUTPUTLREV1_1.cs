@@ -345,17 +345,17 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                         __context__.SourceCodeLine = 163;
                         // Characters 2 to 4 of the token are the zero-padded input number. For
                         // "I005O003 " this gives Atoi("005") = 5.
-                        I = (ushort) ( Functions.Atoi( Functions.Mid( DP, (int)( 2 ), (int)( 3 ) ) ) ) ; 
+                        I = (ushort) ( Functions.Atoi( Functions.Mid( DP, 2, 3 ) ) ) ; 
                         __context__.SourceCodeLine = 164;
                         // Characters 6 to 8 are the zero-padded output number. For "I005O003 "
                         // this gives 3.
-                        O = (ushort) ( Functions.Atoi( Functions.Mid( DP, (int)( 6 ), (int)( 3 ) ) ) ) ; 
+                        O = (ushort) ( Functions.Atoi( Functions.Mid( DP, 6, 3 ) ) ) ; 
                         __context__.SourceCodeLine = 165;
                         // The parsed input number is driven onto the route output only for a token
                         // that names this module's output, the number in OUT$.
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( O == Functions.Atoi( OUT__DOLLAR__ ) ))  ) ) 
                             {
-                            OUTRT  .Value = (ushort) ( I ) ; 
+                            OUTRT  .Value = I ; 
                             }
                         }
                     
@@ -386,9 +386,9 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 if ( Functions.TestForTrue  ( ( Functions.Find( "M01!" , PR ))  ) ) 
                     {
                     __context__.SourceCodeLine = 179;
-                    CECPOWERONFB  .Value = (ushort) ( 1 ) ; 
+                    CECPOWERONFB  .Value = 1 ; 
                     __context__.SourceCodeLine = 180;
-                    CECPOWEROFFFB  .Value = (ushort) ( 0 ) ; 
+                    CECPOWEROFFFB  .Value = 0 ; 
                     }
                 
                 else 
@@ -400,15 +400,15 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                     if ( Functions.TestForTrue  ( ( Functions.Find( "M00!" , PR ))  ) ) 
                         {
                         __context__.SourceCodeLine = 184;
-                        CECPOWERONFB  .Value = (ushort) ( 0 ) ; 
+                        CECPOWERONFB  .Value = 0 ; 
                         __context__.SourceCodeLine = 185;
-                        CECPOWEROFFFB  .Value = (ushort) ( 1 ) ; 
+                        CECPOWEROFFFB  .Value = 1 ; 
                         __context__.SourceCodeLine = 186;
-                        CECINPUT1FB  .Value = (ushort) ( 0 ) ; 
+                        CECINPUT1FB  .Value = 0 ; 
                         __context__.SourceCodeLine = 187;
-                        CECINPUT2FB  .Value = (ushort) ( 0 ) ; 
+                        CECINPUT2FB  .Value = 0 ; 
                         __context__.SourceCodeLine = 188;
-                        CECINPUT3FB  .Value = (ushort) ( 0 ) ; 
+                        CECINPUT3FB  .Value = 0 ; 
                         }
                     
                     else 
@@ -420,11 +420,11 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                         if ( Functions.TestForTrue  ( ( Functions.Find( "S\"4F821000\"!" , PR ))  ) ) 
                             {
                             __context__.SourceCodeLine = 192;
-                            CECINPUT1FB  .Value = (ushort) ( 1 ) ; 
+                            CECINPUT1FB  .Value = 1 ; 
                             __context__.SourceCodeLine = 193;
-                            CECINPUT2FB  .Value = (ushort) ( 0 ) ; 
+                            CECINPUT2FB  .Value = 0 ; 
                             __context__.SourceCodeLine = 194;
-                            CECINPUT3FB  .Value = (ushort) ( 0 ) ; 
+                            CECINPUT3FB  .Value = 0 ; 
                             }
                         
                         else 
@@ -433,11 +433,11 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                             if ( Functions.TestForTrue  ( ( Functions.Find( "S\"4F822000\"!" , PR ))  ) ) 
                                 {
                                 __context__.SourceCodeLine = 198;
-                                CECINPUT1FB  .Value = (ushort) ( 0 ) ; 
+                                CECINPUT1FB  .Value = 0 ; 
                                 __context__.SourceCodeLine = 199;
-                                CECINPUT2FB  .Value = (ushort) ( 1 ) ; 
+                                CECINPUT2FB  .Value = 1 ; 
                                 __context__.SourceCodeLine = 200;
-                                CECINPUT3FB  .Value = (ushort) ( 0 ) ; 
+                                CECINPUT3FB  .Value = 0 ; 
                                 }
                             
                             else 
@@ -446,11 +446,11 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                 if ( Functions.TestForTrue  ( ( Functions.Find( "S\"4F823000\"!" , PR ))  ) ) 
                                     {
                                     __context__.SourceCodeLine = 204;
-                                    CECINPUT1FB  .Value = (ushort) ( 0 ) ; 
+                                    CECINPUT1FB  .Value = 0 ; 
                                     __context__.SourceCodeLine = 205;
-                                    CECINPUT2FB  .Value = (ushort) ( 0 ) ; 
+                                    CECINPUT2FB  .Value = 0 ; 
                                     __context__.SourceCodeLine = 206;
-                                    CECINPUT3FB  .Value = (ushort) ( 1 ) ; 
+                                    CECINPUT3FB  .Value = 1 ; 
                                     }
                                 
                                 }
@@ -669,16 +669,16 @@ object INRX__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                         PR  .UpdateValue ( INRX__DOLLAR__  ) ; 
                         if ( Functions.TestForTrue  ( ( Functions.Find( "M02!" , PR ))  ) ) 
                             {
-                            IMAGEMUTEONFB  .Value = (ushort) ( 1 ) ; 
-                            IMAGEMUTEOFFFB  .Value = (ushort) ( 0 ) ; 
+                            IMAGEMUTEONFB  .Value = 1 ; 
+                            IMAGEMUTEOFFFB  .Value = 0 ; 
                             }
                         
                         else 
                             {
                             if ( Functions.TestForTrue  ( ( Functions.Find( "M00!" , PR ))  ) ) 
                                 {
-                                IMAGEMUTEONFB  .Value = (ushort) ( 0 ) ; 
-                                IMAGEMUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                                IMAGEMUTEONFB  .Value = 0 ; 
+                                IMAGEMUTEOFFFB  .Value = 1 ; 
                                 }
                             
                             }

@@ -74,20 +74,20 @@ namespace UserModule_G_M24VIDEOWALLLREV1_1
             __context__.SourceCodeLine = 89;
             // Only the last two characters of each size parameter count, so "02" gives 2. The full
             // parameter text still goes into WALLONDATA.
-            H = (ushort) ( Functions.Atoi( Functions.Right( WALLSIZEH , (int)( 2 ) ) ) ) ; 
+            H = (ushort) ( Functions.Atoi( Functions.Right( WALLSIZEH , 2 ) ) ) ; 
             __context__.SourceCodeLine = 90;
-            V = (ushort) ( Functions.Atoi( Functions.Right( WALLSIZEV , (int)( 2 ) ) ) ) ; 
+            V = (ushort) ( Functions.Atoi( Functions.Right( WALLSIZEV , 2 ) ) ) ; 
             __context__.SourceCodeLine = 91;
             TCOUNT = (ushort) ( (H * V) ) ; 
             __context__.SourceCodeLine = 92;
             // Example: WALLOUTSTART "005" with a 2 x 2 wall gives TCOUNT 4, OUTSTOP 8, WALLOUTEND
             // "008" and WALLSPAN "005008". Only WALLOUTEND is padded here, so the start parameter
             // must already be three digits for the span to read start then end.
-            OUTSTART = (ushort) ( Functions.Atoi( Functions.Left( WALLOUTSTART , (int)( 3 ) ) ) ) ; 
+            OUTSTART = (ushort) ( Functions.Atoi( Functions.Left( WALLOUTSTART , 3 ) ) ) ; 
             __context__.SourceCodeLine = 93;
             OUTSTOP = (ushort) ( ((OUTSTART - 1) + TCOUNT) ) ; 
             __context__.SourceCodeLine = 94;
-            WALLOUTEND  .UpdateValue ( Functions.ItoA (  (int) ( OUTSTOP ) )  ) ; 
+            WALLOUTEND  .UpdateValue ( Functions.ItoA ( OUTSTOP )  ) ; 
             __context__.SourceCodeLine = 95;
             L = (ushort) ( Functions.Length( WALLOUTEND ) ) ; 
             __context__.SourceCodeLine = 96;
@@ -123,16 +123,16 @@ namespace UserModule_G_M24VIDEOWALLLREV1_1
             __context__.SourceCodeLine = 108;
             WALLSPAN  .UpdateValue ( WALLOUTSTART + WALLOUTEND  ) ; 
             __context__.SourceCodeLine = 109;
-            M = (ushort) ( 1 ) ; 
+            M = 1 ; 
             __context__.SourceCodeLine = 111;
             // Position 1 is taken straight from the parameter text. Later positions are computed
             // and padded the same way, so the example list reads "O005O006O007O008".
-            OUT [ 1 ]  .UpdateValue ( "O" + Functions.Left ( WALLOUTSTART ,  (int) ( 3 ) )  ) ; 
+            OUT [ 1 ]  .UpdateValue ( "O" + Functions.Left ( WALLOUTSTART , 3 )  ) ; 
             __context__.SourceCodeLine = 112;
             OUTLIST  .UpdateValue ( OUT [ 1 ]  ) ; 
             __context__.SourceCodeLine = 113;
             // Slot 0 of OT and OUT is left free, because the Type2 swap uses it as scratch.
-            OT [ M] = (ushort) ( OUTSTART ) ; 
+            OT [ M] = OUTSTART ; 
             __context__.SourceCodeLine = 114;
             do 
                 { 
@@ -141,7 +141,7 @@ namespace UserModule_G_M24VIDEOWALLLREV1_1
                 __context__.SourceCodeLine = 117;
                 OT [ M] = (ushort) ( (OUTSTART + (M - 1)) ) ; 
                 __context__.SourceCodeLine = 118;
-                HOLD  .UpdateValue ( Functions.ItoA (  (int) ( OT[ M ] ) )  ) ; 
+                HOLD  .UpdateValue ( Functions.ItoA ( OT[ M ] )  ) ; 
                 __context__.SourceCodeLine = 119;
                 L = (ushort) ( Functions.Length( HOLD ) ) ; 
                 __context__.SourceCodeLine = 120;
@@ -187,13 +187,13 @@ namespace UserModule_G_M24VIDEOWALLLREV1_1
                 __context__.SourceCodeLine = 137;
                 Functions.ClearBuffer ( OUTLIST ) ; 
                 __context__.SourceCodeLine = 138;
-                LC = (ushort) ( 0 ) ; 
+                LC = 0 ; 
                 __context__.SourceCodeLine = 139;
-                VS = (ushort) ( 1 ) ; 
+                VS = 1 ; 
                 __context__.SourceCodeLine = 140;
-                VE = (ushort) ( TCOUNT ) ; 
+                VE = TCOUNT ; 
                 __context__.SourceCodeLine = 141;
-                M = (ushort) ( 1 ) ; 
+                M = 1 ; 
                 __context__.SourceCodeLine = 143;
                 // Swaps positions VS and VE through slot 0, which both arrays keep free as
                 // scratch. With TCOUNT 4 it swaps 1<->4 and 2<->3, then stops when LC reaches 4/2
@@ -201,15 +201,15 @@ namespace UserModule_G_M24VIDEOWALLLREV1_1
                 do 
                     { 
                     __context__.SourceCodeLine = 145;
-                    OT [ 0] = (ushort) ( OT[ VE ] ) ; 
+                    OT [ 0] = OT[ VE ] ; 
                     __context__.SourceCodeLine = 146;
                     OUT [ 0 ]  .UpdateValue ( OUT [ VE ]  ) ; 
                     __context__.SourceCodeLine = 147;
-                    OT [ VE] = (ushort) ( OT[ VS ] ) ; 
+                    OT [ VE] = OT[ VS ] ; 
                     __context__.SourceCodeLine = 148;
                     OUT [ VE ]  .UpdateValue ( OUT [ VS ]  ) ; 
                     __context__.SourceCodeLine = 149;
-                    OT [ VS] = (ushort) ( OT[ 0 ] ) ; 
+                    OT [ VS] = OT[ 0 ] ; 
                     __context__.SourceCodeLine = 150;
                     OUT [ VS ]  .UpdateValue ( OUT [ 0 ]  ) ; 
                     __context__.SourceCodeLine = 151;
@@ -240,7 +240,7 @@ namespace UserModule_G_M24VIDEOWALLLREV1_1
             WALLOFFDATA  .UpdateValue ( "*255OWO" + WALLSPAN + "M00!\r"  ) ; 
             __context__.SourceCodeLine = 163;
             // CONFIGURED is cleared only in FunctionMain, so INIT runs once per program start.
-            CONFIGURED  .Value = (ushort) ( 1 ) ; 
+            CONFIGURED  .Value = 1 ; 
             
             }
             
@@ -362,7 +362,7 @@ object WALLCREATEOFF_OnRelease_5(Object __EventInfo__)
             __context__.SourceCodeLine = 206;
             // Runs after the push on this input has sent the teardown. Delay counts hundredths of
             // a second, so the follow-up string goes out five seconds after release.
-            Functions.Delay (  (int) ( 500 ) ) ; 
+            Functions.Delay ( 500 ) ; 
             __context__.SourceCodeLine = 207;
             OUTTX__DOLLAR__  .UpdateValue ( "s hdmi 0 stream1!\r"  ) ; 
             } 
@@ -434,7 +434,7 @@ object OUTSRC_OnChange_8(Object __EventInfo__)
             // the OUTSRC input that changed, and OUT holds names only for positions 1..TCOUNT.
             M = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
             __context__.SourceCodeLine = 229;
-            ROUTEQ  .UpdateValue ( Functions.ItoA (  (int) ( OUTSRC[ M ] .UshortValue ) )  ) ; 
+            ROUTEQ  .UpdateValue ( Functions.ItoA ( OUTSRC[ M ] .UshortValue )  ) ; 
             __context__.SourceCodeLine = 230;
             L = (ushort) ( Functions.Length( ROUTEQ ) ) ; 
             __context__.SourceCodeLine = 231;
@@ -539,9 +539,9 @@ object INRX__DOLLAR___OnChange_9(Object __EventInfo__)
                     __context__.SourceCodeLine = 265;
                     // These are fixed columns: characters 2-4 give the source and characters 6-8
                     // the output. A chunk laid out as "I012O006 " gives I = 12 and O = 6.
-                    I = (ushort) ( Functions.Atoi( Functions.Mid( DP , (int)( 2 ) , (int)( 3 ) ) ) ) ; 
+                    I = (ushort) ( Functions.Atoi( Functions.Mid( DP , 2 , 3 ) ) ) ; 
                     __context__.SourceCodeLine = 266;
-                    O = (ushort) ( Functions.Atoi( Functions.Mid( DP , (int)( 6 ) , (int)( 3 ) ) ) ) ; 
+                    O = (ushort) ( Functions.Atoi( Functions.Mid( DP , 6 , 3 ) ) ) ; 
                     __context__.SourceCodeLine = 267;
                     // OUTRTSRC is indexed by wall position, like OUTSRC: the position IO whose
                     // output OT[IO] is O. Routes reported for other outputs are ignored.
@@ -551,7 +551,7 @@ object INRX__DOLLAR___OnChange_9(Object __EventInfo__)
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (O == OT[ IO ]))  ) ) 
                             { 
                             __context__.SourceCodeLine = 271;
-                            OUTRTSRC[ IO ]  .Value = (ushort) ( I ) ; 
+                            OUTRTSRC[ IO ]  .Value = I ; 
                             } 
                         
                         __context__.SourceCodeLine = 267;
@@ -580,9 +580,9 @@ object INRX__DOLLAR___OnChange_9(Object __EventInfo__)
                 if ( Functions.TestForTrue  ( ( Functions.Find( "M00" , PR ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 285;
-                    WALLMUTEONFB  .Value = (ushort) ( 0 ) ; 
+                    WALLMUTEONFB  .Value = 0 ; 
                     __context__.SourceCodeLine = 286;
-                    WALLMUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+                    WALLMUTEOFFFB  .Value = 1 ; 
                     } 
                 
                 else 
@@ -591,9 +591,9 @@ object INRX__DOLLAR___OnChange_9(Object __EventInfo__)
                     if ( Functions.TestForTrue  ( ( Functions.Find( "M02" , PR ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 290;
-                        WALLMUTEONFB  .Value = (ushort) ( 1 ) ; 
+                        WALLMUTEONFB  .Value = 1 ; 
                         __context__.SourceCodeLine = 291;
-                        WALLMUTEOFFFB  .Value = (ushort) ( 0 ) ; 
+                        WALLMUTEOFFFB  .Value = 0 ; 
                         } 
                     
                     } 
@@ -618,9 +618,9 @@ object INRX__DOLLAR___OnChange_9(Object __EventInfo__)
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( Functions.Find( WALLRES , PR ))  )  && Functions.TestForTrue  ( ( Functions.Find( "!" , PR ))  )) ) ) ) 
                         { 
                         __context__.SourceCodeLine = 301;
-                        WALLCREATEONFB  .Value = (ushort) ( 1 ) ; 
+                        WALLCREATEONFB  .Value = 1 ; 
                         __context__.SourceCodeLine = 302;
-                        WALLCREATEOFFFB  .Value = (ushort) ( 0 ) ; 
+                        WALLCREATEOFFFB  .Value = 0 ; 
                         } 
                     
                     else 
@@ -629,9 +629,9 @@ object INRX__DOLLAR___OnChange_9(Object __EventInfo__)
                         if ( Functions.TestForTrue  ( ( Functions.Find( "M00!" , PR ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 306;
-                            WALLCREATEONFB  .Value = (ushort) ( 0 ) ; 
+                            WALLCREATEONFB  .Value = 0 ; 
                             __context__.SourceCodeLine = 307;
-                            WALLCREATEOFFFB  .Value = (ushort) ( 1 ) ; 
+                            WALLCREATEOFFFB  .Value = 1 ; 
                             } 
                         
                         } 
@@ -653,9 +653,9 @@ object INRX__DOLLAR___OnChange_9(Object __EventInfo__)
                         if ( Functions.TestForTrue  ( ( Functions.Find( "M01!" , PR ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 317;
-                            CECPOWERONFB  .Value = (ushort) ( 1 ) ; 
+                            CECPOWERONFB  .Value = 1 ; 
                             __context__.SourceCodeLine = 318;
-                            CECPOWEROFFFB  .Value = (ushort) ( 0 ) ; 
+                            CECPOWEROFFFB  .Value = 0 ; 
                             } 
                         
                         else 
@@ -664,9 +664,9 @@ object INRX__DOLLAR___OnChange_9(Object __EventInfo__)
                             if ( Functions.TestForTrue  ( ( Functions.Find( "M00!" , PR ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 322;
-                                CECPOWERONFB  .Value = (ushort) ( 0 ) ; 
+                                CECPOWERONFB  .Value = 0 ; 
                                 __context__.SourceCodeLine = 323;
-                                CECPOWEROFFFB  .Value = (ushort) ( 1 ) ; 
+                                CECPOWEROFFFB  .Value = 1 ; 
                                 } 
                             
                             } 
@@ -710,19 +710,19 @@ public override object FunctionMain (  object __obj__ )
         // The start-up state is assumed, not read from the device: unconfigured, with power, wall
         // and mute all shown as off. From then on, the reply parser keeps each on/off feedback
         // pair opposite.
-        CONFIGURED  .Value = (ushort) ( 0 ) ; 
+        CONFIGURED  .Value = 0 ; 
         __context__.SourceCodeLine = 340;
-        CECPOWERONFB  .Value = (ushort) ( 0 ) ; 
+        CECPOWERONFB  .Value = 0 ; 
         __context__.SourceCodeLine = 341;
-        CECPOWEROFFFB  .Value = (ushort) ( 1 ) ; 
+        CECPOWEROFFFB  .Value = 1 ; 
         __context__.SourceCodeLine = 342;
-        WALLCREATEONFB  .Value = (ushort) ( 0 ) ; 
+        WALLCREATEONFB  .Value = 0 ; 
         __context__.SourceCodeLine = 343;
-        WALLCREATEOFFFB  .Value = (ushort) ( 1 ) ; 
+        WALLCREATEOFFFB  .Value = 1 ; 
         __context__.SourceCodeLine = 344;
-        WALLMUTEONFB  .Value = (ushort) ( 0 ) ; 
+        WALLMUTEONFB  .Value = 0 ; 
         __context__.SourceCodeLine = 345;
-        WALLMUTEOFFFB  .Value = (ushort) ( 1 ) ; 
+        WALLMUTEOFFFB  .Value = 1 ; 
         
         
     }

@@ -41,7 +41,7 @@ namespace UserModule_STRING_LENGTH_V1_1
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt( L >= LENGTH  .Value ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 79;
-                    HASDATA  .Value = (ushort) ( 1 ) ; 
+                    HASDATA  .Value = 1 ; 
                     } 
                 else 
                     {
@@ -51,7 +51,7 @@ namespace UserModule_STRING_LENGTH_V1_1
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt( L < LENGTH  .Value ))  ) ) 
                         {
                         __context__.SourceCodeLine = 83;
-                        HASDATA  .Value = (ushort) ( 0 ) ; 
+                        HASDATA  .Value = 0 ; 
                         }
                     
                     }

@@ -96,7 +96,7 @@ object CONNECT_OnPush_2 ( Object __EventInfo__ )
                  // This connects to the held copy in IPHOLD$, not the live input. A new address
                  // therefore takes effect only on the next push of CONNECT. The port is passed on
                  // as a 16-bit value.
-                 Functions.SocketConnectClient ( COM, IPHOLD__DOLLAR__, (ushort)( PORTNUMBER  .UshortValue), (ushort)( 1 )) ; 
+                 Functions.SocketConnectClient ( COM, IPHOLD__DOLLAR__, PORTNUMBER  .UshortValue, 1) ; 
                 
             }
             catch (System.Exception e)
@@ -140,26 +140,26 @@ object COM_OnSocketStatus_4 ( Object __Info__ )
                 __context__.SourceCodeLine = 88;
                 // STATUS is written before CONNECTED, so the raw code is already on the output
                 // when CONNECTED changes.
-                STATUS  .Value = (ushort) ( STAT ) ; 
+                STATUS  .Value = STAT ; 
                 __context__.SourceCodeLine = 90;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( STAT == 2 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 93;
-                    CONNECTED  .Value = (ushort) ( 1 ) ; 
+                    CONNECTED  .Value = 1 ; 
                     } 
                 
                 __context__.SourceCodeLine = 95;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( STAT < 2 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 97;
-                    CONNECTED  .Value = (ushort) ( 0 ) ; 
+                    CONNECTED  .Value = 0 ; 
                     } 
                 
                 __context__.SourceCodeLine = 99;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( STAT > 2 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 101;
-                    CONNECTED  .Value = (ushort) ( 0 ) ; 
+                    CONNECTED  .Value = 0 ; 
                     } 
                 
                 

@@ -218,7 +218,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     // CEC power commands address all four outputs through QUADSPAN, for example
                     // "*255OCO009-012M01!". M01 is sent for on and M00 for off; the matching
                     // replies drive CECPOWERONFB and CECPOWEROFFFB.
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OCO" + QUADSPAN + "M01!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OCO" + QUADSPAN + "M01!\r"  ) ; 
                     } 
                     
                 
@@ -238,7 +238,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     
                     { 
                     __context__.SourceCodeLine = 132;
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OCO" + QUADSPAN + "M00!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OCO" + QUADSPAN + "M00!\r"  ) ; 
                     } 
                     
                 
@@ -266,7 +266,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                         
                         { 
                         __context__.SourceCodeLine = 141;
-                        OUTTX__DOLLAR__  .UpdateValue ( "*255OQ" + OUT [ 1 ] + QUADRES + QUADLAYER + "!\x0D"  ) ; 
+                        OUTTX__DOLLAR__  .UpdateValue ( "*255OQ" + OUT [ 1 ] + QUADRES + QUADLAYER + "!\r"  ) ; 
                         } 
                         
                     else 
@@ -274,7 +274,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                         __context__.SourceCodeLine = 145;
                         // Outside 1-5 the create falls back to layer 1. QUADLAYER is set to "L01"
                         // so the create and remove replies are matched against that same layer.
-                        OUTTX__DOLLAR__  .UpdateValue ( "*255OQ" + OUT [ 1 ] + QUADRES + "L01!\x0D"  ) ; 
+                        OUTTX__DOLLAR__  .UpdateValue ( "*255OQ" + OUT [ 1 ] + QUADRES + "L01!\r"  ) ; 
                         __context__.SourceCodeLine = 146;
                         QUADLAYER  .UpdateValue ( "L01"  ) ; 
                         } 
@@ -323,7 +323,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     // goes out only on release, after the remove sent on push.
                     Functions.Delay ( 500 ) ; 
                     __context__.SourceCodeLine = 162;
-                    OUTTX__DOLLAR__  .UpdateValue ( "s hdmi 0 stream1!\x0D"  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "s hdmi 0 stream1!\r"  ) ; 
                     } 
                     
                 
@@ -346,7 +346,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     // Quad mute addresses all four outputs through QUADSPAN, with M02 for mute on
                     // and M00 for mute off. The window mutes below send the same codes to a single
                     // OUT[n].
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OVO" + QUADSPAN + "M02!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OVO" + QUADSPAN + "M02!\r"  ) ; 
                     } 
                     
                 
@@ -366,7 +366,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     
                     { 
                     __context__.SourceCodeLine = 176;
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OVO" + QUADSPAN + "M00!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OVO" + QUADSPAN + "M00!\r"  ) ; 
                     } 
                     
                 
@@ -388,7 +388,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     __context__.SourceCodeLine = 183;
                     // Window n always maps to OUT[n], so window 1 is the first output of the range
                     // and window 4 the last.
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 1 ] + "M02!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 1 ] + "M02!\r"  ) ; 
                     } 
                     
                 
@@ -408,7 +408,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     
                     { 
                     __context__.SourceCodeLine = 190;
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 1 ] + "M00!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 1 ] + "M00!\r"  ) ; 
                     } 
                     
                 
@@ -428,7 +428,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     
                     { 
                     __context__.SourceCodeLine = 197;
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 2 ] + "M02!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 2 ] + "M02!\r"  ) ; 
                     } 
                     
                 
@@ -448,7 +448,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     
                     { 
                     __context__.SourceCodeLine = 204;
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 2 ] + "M00!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 2 ] + "M00!\r"  ) ; 
                     } 
                     
                 
@@ -468,7 +468,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     
                     { 
                     __context__.SourceCodeLine = 211;
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 3 ] + "M02!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 3 ] + "M02!\r"  ) ; 
                     } 
                     
                 
@@ -488,7 +488,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     
                     { 
                     __context__.SourceCodeLine = 218;
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 3 ] + "M00!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 3 ] + "M00!\r"  ) ; 
                     } 
                     
                 
@@ -508,7 +508,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     
                     { 
                     __context__.SourceCodeLine = 225;
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 4 ] + "M02!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 4 ] + "M02!\r"  ) ; 
                     } 
                     
                 
@@ -528,7 +528,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     
                     { 
                     __context__.SourceCodeLine = 232;
-                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 4 ] + "M00!\x0D" + ""  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( "*255OV" + OUT [ 4 ] + "M00!\r"  ) ; 
                     } 
                     
                 
@@ -567,9 +567,9 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                             // Only one digit follows "L0", which holds for the 1-5 range tested
                             // above. Example: LAYER 3 gives "L03", and the create command is
                             // resent with it.
-                            QUADLAYER  .UpdateValue ( "L0" + Functions.ItoA ( LAYER  .UshortValue ) + ""  ) ; 
+                            QUADLAYER  .UpdateValue ( "L0" + Functions.ItoA ( LAYER  .UshortValue )  ) ; 
                             __context__.SourceCodeLine = 246;
-                            OUTTX__DOLLAR__  .UpdateValue ( "*255OQ" + OUT [ 1 ] + QUADRES + QUADLAYER + "!\x0D"  ) ; 
+                            OUTTX__DOLLAR__  .UpdateValue ( "*255OQ" + OUT [ 1 ] + QUADRES + QUADLAYER + "!\r"  ) ; 
                             } 
                             
                         } 
@@ -638,7 +638,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                         } 
                         
                     __context__.SourceCodeLine = 269;
-                    OUTTX__DOLLAR__  .UpdateValue ( ROUTEQ + OUT [ M ] + "!\x0D"  ) ; 
+                    OUTTX__DOLLAR__  .UpdateValue ( ROUTEQ + OUT [ M ] + "!\r"  ) ; 
                     } 
                     
                 
@@ -1061,7 +1061,7 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
             // the next output, and QUADSPAN then reads "O9-012".
             OUT [ 1]  .UpdateValue ( "O" + QUADOUTSTART  ) ; 
             __context__.SourceCodeLine = 84;
-            OUTLIST  .UpdateValue ( OUT [ 1 ] + ""  ) ; 
+            OUTLIST  .UpdateValue ( OUT [ 1 ]  ) ; 
             __context__.SourceCodeLine = 85;
             TCOUNT = 4 ; 
             __context__.SourceCodeLine = 86;
@@ -1117,17 +1117,17 @@ namespace UserModule_G_M24QUADVIEWLREV1_1
                     } 
                     
                 __context__.SourceCodeLine = 105;
-                OUTLIST  .UpdateValue ( OUTLIST + OUT [ M] + ""  ) ; 
+                OUTLIST  .UpdateValue ( OUTLIST + OUT [ M]  ) ; 
                 }
             
             while (false == ( Functions.TestForTrue  ( Functions.BoolToInt (M == TCOUNT) )) );
             __context__.SourceCodeLine = 108;
             // Right(...,3) drops the leading "O" of each code. "O009" and "O012" give "009-012",
             // the range that the CEC and quad-mute commands address.
-            QUADSPAN  .UpdateValue ( Functions.Right ( OUT [ 1 ] , 3 )  + "-" + Functions.Right ( OUT [ 4 ] , 3 )  + ""  ) ; 
+            QUADSPAN  .UpdateValue ( Functions.Right ( OUT [ 1 ] , 3 )  + "-" + Functions.Right ( OUT [ 4 ] , 3 )  ) ; 
             __context__.SourceCodeLine = 109;
             // Example: OUT[1] "O009" gives "*255OQO009M00!" followed by a carriage return.
-            QUADOFFDATA  .UpdateValue ( "*255OQ" + OUT [ 1 ] + "M00!\x0D"  ) ; 
+            QUADOFFDATA  .UpdateValue ( "*255OQ" + OUT [ 1 ] + "M00!\r"  ) ; 
             __context__.SourceCodeLine = 110;
             // CONFIGURED is raised last, so a command input that fires while INIT is still running
             // sees 0 and sends nothing built from half-filled strings.
